@@ -86,6 +86,8 @@ public class AdsManager : MonoBehaviour
 		nativeExpressAdView.OnAdFailedToLoad += (sender, args) => {
 			HandleNativeExpresseAdFailedToLoad(sender,args);
 		};
+		nativeExpressAdView.OnAdLoaded += HandleOnAdLoaded;
+		nativeExpressAdView.OnAdFailedToLoad += HandleAdFailedToLoad;
 		nativeExpressAdView.LoadAd(CreateAdRequest());
 	}
 

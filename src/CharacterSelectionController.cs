@@ -100,14 +100,11 @@ public class CharacterSelectionController : MonoBehaviour {
 		currentCharacterNumber = 0;
         int count = 0;
 
-        // The saved selection is read and shown on the gun before SelectedItem is zeroed below, so
-        // this order matters.
+        // The saved selection is shown on the gun and kept, so SetAllItemData marks the same entry
+        // as selected.
         currentCharacterNumber = DataManager.Instance.SelectedItem;
         ShowGunOnPlayerHands.OnGunButtonClick(currentCharacterNumber);
             CurrentItemData = 0;
-        // SelectedItem is reset to 0 after it is applied, so SetAllItemData marks entry 0 as
-        // selected on this pass.
-        DataManager.Instance.SelectedItem = 0;
         DataManager.Instance.charaterSelection = this.gameObject;
 
         SetAllItemData();
@@ -240,6 +237,8 @@ public class CharacterSelectionController : MonoBehaviour {
 
 	private void PurchaseNow()
 	{
+        DataManager.Instance.isPurchaseFromGamePlay = false;
+        InAppManager.Instance.PurchaseItemFromGamePlay(currentCharacterNumber, true);
     }
 	/// <summary>
 	/// Called back from the store flow; it persists the unlock for currentCharacterNumber, so that
@@ -297,6 +296,12 @@ public class CharacterSelectionController : MonoBehaviour {
     }
 
     private void SetProgressBarValue() {
+        if (isProgressBar) {
+            accuracyProgressBar.value = guiCharacterList[currentCharacterNumber].AccValue;
+            demageProgressBar.value = guiCharacterList[currentCharacterNumber].demageValue;
+            fireRateProgressBar.value = guiCharacterList[currentCharacterNumber].fireRateValue;
+            reloadeProgressBar.value = guiCharacterList[currentCharacterNumber].reloadValue;
+        }
     }
 
     private void AddNew() {
@@ -552,8 +557,8 @@ public class CharacterSelectionController : MonoBehaviour {
 
 		SelectScreen ();
 
-        // CurrentItemData is used as the index here and must start at 0; Init sets it to 0, but
-        // the end of this method leaves it at 1.
+        // CurrentItemData is used as the index here and must start at 0; Init sets it to 0, and
+        // the end of this method resets it.
         foreach (GUICharacter element in guiCharacterList) {
             if (!element.isFree) {
 			
@@ -701,9 +706,8 @@ public class CharacterSelectionController : MonoBehaviour {
 
         }
           
-        // The counter ends at 1, not 0; any loop that reuses it without resetting starts at the
-        // wrong index.
-        CurrentItemData = 1;
+        // The counter is reset so the next pass starts at index 0.
+        CurrentItemData = 0;
 
     }
 
@@ -724,11 +728,13 @@ public class CharacterSelectionController : MonoBehaviour {
 
         if (guiCharacterList[currentCharacterNumber].isFree || guiCharacterList[currentCharacterNumber].isunlock)
         {
+            ShowGunOnPlayerHands.OnGunButtonClick(currentCharacterNumber);
         }
         else
         {
             if (guiCharacterList[currentCharacterNumber].isplaceReview)
             {
+                DialogManager.Instance.DisplayLikeGameDialogs();
             }
         }
     }
@@ -834,6 +840,12 @@ public class CharacterSelectionController : MonoBehaviour {
 
 
     private void SetCharacterForButtonScreen() {
+        if (characterName != null) {
+            characterName.text = guiCharacterList[currentCharacterNumber].CharacterName;
+        }
+        if (labelCharacterPrice != null) {
+            labelCharacterPrice.text = guiCharacterList[currentCharacterNumber].characterPrice.ToString();
+        }
     }
 
 

@@ -285,6 +285,8 @@ public class DataManager : MonoBehaviour
 	}
 	public void GameStart()
 	{
+		TotalHunt = 0;
+		isMissionComplete = false;
 	}
 
 	public int TotalHunt;

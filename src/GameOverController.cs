@@ -18,6 +18,7 @@ public class GameOverController : MonoBehaviour {
 
     public void Init() {
         DisplayScore();
+        DialogManager.Instance.ShowDialogBoxOnGameOver();
 
         // Ads are requested only after the result sprites are set.
         AdsManager.Instance.ShowFullScreenAds();

@@ -18,6 +18,7 @@ public class GamePlayController : MonoBehaviour {
 		}
 
 		AdsManager.Instance.HideBannner ();
+		DataManager.Instance.GameStart();
 
 
 
@@ -28,13 +29,19 @@ public class GamePlayController : MonoBehaviour {
 
     public void On_Pause_Button_Click() {
         Debug.Log("Pause panel");
-      
+        Time.timeScale = 0;
+        GameManager.Instance.IsGamePause = true;
     }
 
     public void On_UnPause_Button_Click() {
+        Time.timeScale = 1;
+        GameManager.Instance.IsGamePause = false;
     }
 
     public void On_GameOver_Button_Click() {
+        Time.timeScale = 1;
+        DataManager.Instance.isGameOverState = true;
+        Application.LoadLevel("MainMenu");
     }
 
     public void On_Buy_Character_Button_Click(int characterNum) {
@@ -43,7 +50,8 @@ public class GamePlayController : MonoBehaviour {
 
     private void PurchaseNow(int num) {
 
-     
+        DataManager.Instance.isPurchaseFromGamePlay = true;
+        InAppManager.Instance.PurchaseItemFromGamePlay(num, false);
 
     }
 

@@ -371,6 +371,7 @@ public class InAppManager : MonoBehaviour,IStoreListener
 	/// </summary>
 	public void RestoreTranscation()
 	{
+		extensions.GetExtension<IAppleExtensions>().RestoreTransactions(OnTransactionsRestored);
 	}
 
 	/// <summary>

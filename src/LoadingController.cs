@@ -22,10 +22,7 @@ public class LoadingController : MonoBehaviour {
 
     IEnumerator DisplayLoadingScreen(string levelName) {
         async = SceneManager.LoadSceneAsync(levelName);
-        // Yielding on the operation waits until loading completes, so the progress loop below
-        // seldom runs more than once.
-        yield return async;
-
+        // The progress loop runs while the scene loads, one frame a step.
         while (!async.isDone) {
             loadingBar.value = async.progress;
             // Progress 0 to 1 is shown as a percentage; 0.9 shows as "90".

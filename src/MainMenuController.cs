@@ -152,7 +152,7 @@ public class MainMenuController : MonoBehaviour {
 	public void OnRemoveAdsButtonClick()
 	{
 		Debug.Log("  OnREmove ads button ");
-		InAppManager.Instance.PurchaseItem ("com.snuff.prisontps.noads", true);
+		InAppManager.Instance.PurchaseItem (InAppManager.REMOVE_ADS, true);
 	}
 	
 	//function call on facebook button click

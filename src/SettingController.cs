@@ -44,6 +44,7 @@ public class SettingController : MonoBehaviour {
 	public void OnRestoreButtonClick()
 	{
 		Debug.Log(" :: Restore :: ");
+		InAppManager.Instance.RestoreTranscation();
 	}
 	
 	//function call when back button is pressed.
@@ -93,6 +94,7 @@ public class SettingController : MonoBehaviour {
 	//function call when help  button click.
 	public void OnHelpButtonClick()
 	{
+		GameManager.Instance.ChangeState(GameManager.State.HELP);
 	}
 	
 	//function call on help toggle click

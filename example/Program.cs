@@ -1,0 +1,121 @@
+// The start: plays Unity's part. It registers the scene builders, loads the first scene, runs frames
+// paced in real time and carries out the typed commands, one a line, until input ends.
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Program
+{
+	private static float waitUntil;
+
+	public static void Main(string[] args)
+	{
+		Scenes.Register();
+		Host.LoadScene(args.Length > 0 ? args[0] : "Splash");
+		BlockingCollection<string> lines = new BlockingCollection<string>();
+		new Thread(() =>
+		{
+			string line;
+			while ((line = Console.ReadLine()) != null)
+				lines.Add(line);
+			lines.CompleteAdding();
+		}) { IsBackground = true }.Start();
+		Stopwatch clock = Stopwatch.StartNew();
+		while (!lines.IsCompleted || Time.realtimeSinceStartup < waitUntil)
+		{
+			Host.Frame();
+			int sleep = (int)(Time.realtimeSinceStartup * 1000 - clock.ElapsedMilliseconds);
+			if (sleep > 0)
+				Thread.Sleep(sleep);
+			if (Time.realtimeSinceStartup >= waitUntil && lines.TryTake(out string command))
+				Run(command);
+		}
+	}
+
+	/// <summary>Carries out one command: click, press, wait or show.</summary>
+	public static void Run(string command)
+	{
+		string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0)
+			return;
+		string rest = string.Join(" ", words.Skip(1));
+		switch (words[0])
+		{
+		case "click":
+			if (words.Length < 3)
+				Console.WriteLine("usage: click OBJECT METHOD [ARG]");
+			else
+				Click(words[1], words[2], words.Length > 3 ? words[3] : null);
+			break;
+		case "press":
+			if (words.Length > 1)
+				NativeDialogs.Instance.Press(words[1], words.Skip(2).ToArray());
+			break;
+		case "wait":
+			waitUntil = Time.realtimeSinceStartup + float.Parse(rest, CultureInfo.InvariantCulture);
+			break;
+		case "show":
+			foreach (GameObject go in Host.Objects)
+				if (go.activeInHierarchy && (rest == string.Empty ? go.transform.parent == null : go.name == rest))
+					Show(go, string.Empty);
+			if (NativeDialogs.Instance.OpenDialog != null)
+				Console.WriteLine("[Dialog] " + NativeDialogs.Instance.OpenDialog);
+			break;
+		default:
+			Console.WriteLine("commands: click OBJECT METHOD [ARG], press BUTTON [FIELD...], wait SECONDS, show [OBJECT]");
+			break;
+		}
+	}
+
+	/// <summary>What a button, slider or toggle wired in the Inspector does: the named method of the active object's component that has it.</summary>
+	private static void Click(string objectName, string methodName, string arg)
+	{
+		GameObject go = GameObject.Find(objectName);
+		if (go == null)
+		{
+			Console.WriteLine("no active object " + objectName);
+			return;
+		}
+		int count = arg == null ? 0 : 1;
+		foreach (Component c in go.GetComponents<Component>())
+		{
+			MethodInfo m = c.GetType().GetMethods().FirstOrDefault(x => x.Name == methodName && x.GetParameters().Length == count);
+			if (m == null)
+				continue;
+			Type type = count == 0 ? null : m.GetParameters()[0].ParameterType;
+			object[] args = count == 0 ? new object[0] : new[] { type.IsEnum ? Enum.Parse(type, arg) : Convert.ChangeType(arg, type, CultureInfo.InvariantCulture) };
+			try
+			{
+				object result = m.Invoke(c, args);
+				if (result != null)
+					Console.WriteLine(methodName + " -> " + result);
+			}
+			catch (TargetInvocationException e)
+			{
+				Console.WriteLine(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
+			}
+			return;
+		}
+		Console.WriteLine(objectName + " has no " + methodName);
+	}
+
+	/// <summary>Prints the active object and its children with what their Texts, Sliders and Images show.</summary>
+	private static void Show(GameObject go, string indent)
+	{
+		string shown = go.GetComponent<Text>() is Text t ? " \"" + t.text + "\"" + (t.enabled ? string.Empty : " (hidden)") : string.Empty;
+		if (go.GetComponent<Slider>() is Slider s)
+			shown += " [" + s.value.ToString("0.##") + "]";
+		if (go.GetComponent<Image>() is Image i && i.sprite != null)
+			shown += " <" + i.sprite.name + ">";
+		Console.WriteLine(indent + go.name + shown);
+		foreach (Transform child in go.transform)
+			if (child.gameObject.activeSelf)
+				Show(child.gameObject, indent + "  ");
+	}
+}

@@ -1,0 +1,6 @@
+public enum ScreenName
+{
+	BUTTON_SCREEN,
+	SLIDER_SCREEN,
+	ONE_SCREEN
+}
