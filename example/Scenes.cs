@@ -304,7 +304,6 @@ public static class Scenes
 	private static void TestAdmob()
 	{
 		Make("DataManager").AddComponent<DataManager>();
-		Make("WebManager").AddComponent<WebManager>().GameID = GameID;
 		Make("AdsManager").AddComponent<AdsManager>();
 		TestAdmob test = Add<TestAdmob>("TestAdmob");
 		test.succss = Label("Success", test.transform);

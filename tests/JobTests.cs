@@ -293,8 +293,11 @@ public class JobTests
 		Assert.Equal((3, GameManager.State.LOADING), (DataManager.Instance.selectedMission, State));
 
 		Load("GamePlay");
-		for (int i = 0; i < 8; i++)
+		for (int i = 0; i < 7; i++)
 			Run("click DataManager CheckForGameOver");
+		Frames(160);
+		Assert.Equal("GamePlay", Host.SceneName);
+		Run("click DataManager CheckForGameOver");
 		Frames(140);
 		Assert.Equal("GamePlay", Host.SceneName);
 		Frames(15);

@@ -95,21 +95,6 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void Hunts_SevenDoNotEndTheMission_TheEighthEndsItThreeSecondsLater()
-	{
-		Fresh("GamePlay");
-		for (int i = 0; i < 7; i++)
-			Run("click DataManager CheckForGameOver");
-		Frames(200);
-		Assert.Equal("GamePlay", Host.SceneName);
-		Run("click DataManager CheckForGameOver");
-		Frames(140);
-		Assert.Equal("GamePlay", Host.SceneName);
-		Frames(15);
-		Assert.Equal("GameOver", Host.SceneName);
-	}
-
-	[Fact]
 	public void LevelUnlock_IsCappedAtTheLastMission()
 	{
 		Fresh();
