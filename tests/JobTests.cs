@@ -34,6 +34,11 @@ public class JobTests
 			GameManager.Instance.ChangeState(states[i]);
 			Assert.Equal(new[] { panels[i] }, panels.Where(Active));
 		}
+		GameManager.Instance.ChangeState(GameManager.State.CHARACTER_SELECTION);
+		CharacterSelectionController gunMenu = GameObject.Find("Character_Selection_Screen").GetComponent<CharacterSelectionController>();
+		Assert.True(gunMenu.guiCharacterList[0].charaterGameObject.activeSelf);
+		GameManager.Instance.ChangeState(GameManager.State.MAIN_MENU);
+		Assert.False(gunMenu.guiCharacterList[0].charaterGameObject.activeSelf);
 	}
 
 	[Fact]
@@ -180,8 +185,7 @@ public class JobTests
 	public void ReviewUnlock_LikeReviewOpensTheStorePageAndUnlocksGun2_NoGoesToSuggestionAndThanks_GameOverAsksOnce()
 	{
 		Fresh();
-		Run(OpenMissions, OpenGunMenu, "click Character_Selection_Screen SelectCharacter2");
-		Assert.Contains("Do you like this game", NativeDialogs.Instance.OpenDialog);
+		Assert.Contains("Do you like this game", Run(OpenMissions, OpenGunMenu, "click Character_Selection_Screen SelectCharacter2"));
 		string output = Run("press Yes", "press Yes");
 		Assert.Contains("[Device] opens https://play.google.com/store/apps/details?id=com.example.prisontps", output);
 		Assert.True(DataManager.Instance.GetCharacter("Character1") && !Active("Gun2Review"));
@@ -195,8 +199,7 @@ public class JobTests
 		Assert.Equal((1, 1), (DialogManager.Instance.IsReviewPlaced, DialogManager.Instance.ReviewProcessCanceled));
 		Assert.False(DataManager.Instance.GetCharacter("Character1"));
 
-		Fresh("GameOver");
-		Assert.Contains("Do you like this game", NativeDialogs.Instance.OpenDialog);
+		Assert.Contains("Do you like this game", Output(() => Fresh("GameOver")));
 		Run("press No", "press Send", "press Close");
 		Load("GameOver");
 		Assert.Null(NativeDialogs.Instance.OpenDialog);

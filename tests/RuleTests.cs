@@ -20,8 +20,7 @@ public class RuleTests
 		Assert.True(Active("HandsGun1"));
 		Assert.Contains("declined", Run("click Character_Selection_Screen onSelectCharacterButtonClick 3", "click Character_Selection_Screen OnItemBuyButtonClick"));
 		Assert.Equal(GameManager.State.CHARACTER_SELECTION, State);
-		Run("click Character_Selection_Screen onSelectCharacterButtonClick 1");
-		Assert.Contains("Do you like this game", NativeDialogs.Instance.OpenDialog);
+		Assert.Contains("Do you like this game", Run("click Character_Selection_Screen onSelectCharacterButtonClick 1"));
 
 		Run("click Character_Selection_Screen SelectCharacter5");
 		Assert.True(State == GameManager.State.BONUS && !DataManager.Instance.isSpinMenu);
