@@ -18,7 +18,6 @@ namespace UnityEngine
 	public struct Vector3
 	{
 		public float x, y, z;
-		public static Vector3 zero => new Vector3(0, 0, 0);
 
 		public Vector3(float x, float y, float z)
 		{
@@ -115,11 +114,6 @@ namespace UnityEngine
 			this.g = g;
 			this.b = b;
 			this.a = a;
-		}
-
-		public override string ToString()
-		{
-			return string.Format("RGBA({0:F2}, {1:F2}, {2:F2}, {3:F2})", r, g, b, a);
 		}
 	}
 }

@@ -5,8 +5,7 @@ namespace UnityEngine
 {
 	public enum TextureFormat
 	{
-		ARGB32,
-		RGBA32
+		ARGB32
 	}
 
 	public class Texture2D : Object
@@ -27,12 +26,9 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, rect = rect, name = texture.width + "x" + texture.height };
+			return new Sprite { name = texture.width + "x" + texture.height };
 		}
 	}
 

@@ -91,7 +91,7 @@ namespace UnityEngine
 				stopped = true;
 				return;
 			}
-			if (Time.time < waitUntil || waitFor is AsyncOperation op && !op.isDone || waitFor is WWW www && !www.isDone || waitFor is Coroutine c && !c.done)
+			if (Time.time < waitUntil || waitFor is AsyncOperation op && !op.isDone || waitFor is WWW www && !www.isDone)
 				return;
 			waitFor = null;
 			while (stack.Count > 0 && !stopped)

@@ -207,7 +207,6 @@ namespace UnityEngine
 		public Vector3 position
 		{
 			get { return parent == null ? localPosition : parent.position + parent.rotation * localPosition; }
-			set { localPosition = parent == null ? value : Quaternion.Inverse(parent.rotation) * (value - parent.position); }
 		}
 
 		public Quaternion rotation

@@ -37,11 +37,6 @@ namespace UnityEngine
 		{
 			return min + (float)random.NextDouble() * (max - min);
 		}
-
-		public static int Range(int min, int max)
-		{
-			return random.Next(min, max);
-		}
 	}
 
 	public enum NetworkReachability
