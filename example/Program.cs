@@ -58,7 +58,10 @@ public static class Program
 				NativeDialogs.Instance.Press(words[1], words.Skip(2).ToArray());
 			break;
 		case "wait":
-			waitUntil = Time.realtimeSinceStartup + float.Parse(rest, CultureInfo.InvariantCulture);
+			if (float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+				waitUntil = Time.realtimeSinceStartup + seconds;
+			else
+				Console.WriteLine("usage: wait SECONDS");
 			break;
 		case "show":
 			foreach (GameObject go in Host.Objects)
@@ -73,13 +76,13 @@ public static class Program
 		}
 	}
 
-	/// <summary>What a button, slider or toggle wired in the Inspector does: the named method of the active object's component that has it.</summary>
+	/// <summary>What a button, slider or toggle wired in the Inspector does: the named method of the loaded object's component that has it, the object active or not.</summary>
 	private static void Click(string objectName, string methodName, string arg)
 	{
-		GameObject go = GameObject.Find(objectName);
+		GameObject go = GameObject.Find(objectName) ?? Host.Objects.FirstOrDefault(x => x.name == objectName);
 		if (go == null)
 		{
-			Console.WriteLine("no active object " + objectName);
+			Console.WriteLine("no object " + objectName);
 			return;
 		}
 		int count = arg == null ? 0 : 1;
@@ -89,9 +92,9 @@ public static class Program
 			if (m == null)
 				continue;
 			Type type = count == 0 ? null : m.GetParameters()[0].ParameterType;
-			object[] args = count == 0 ? new object[0] : new[] { type.IsEnum ? Enum.Parse(type, arg) : Convert.ChangeType(arg, type, CultureInfo.InvariantCulture) };
 			try
 			{
+				object[] args = count == 0 ? new object[0] : new[] { type.IsEnum ? Enum.Parse(type, arg) : Convert.ChangeType(arg, type, CultureInfo.InvariantCulture) };
 				object result = m.Invoke(c, args);
 				if (result != null)
 					Console.WriteLine(methodName + " -> " + result);
@@ -99,6 +102,10 @@ public static class Program
 			catch (TargetInvocationException e)
 			{
 				Console.WriteLine(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
+			}
+			catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
+			{
+				Console.WriteLine(methodName + " takes " + type.Name + ", not " + arg);
 			}
 			return;
 		}
