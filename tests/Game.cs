@@ -23,7 +23,7 @@ public class Game
 		while (Host.SceneName == "Splash")
 		{
 			Host.Frame();
-			Thread.Sleep(5);
+			Thread.Sleep((int)(Host.Step * 1000));
 		}
 		Frames(2);
 		PromoShownAtBoot = Active("CrossPromoPanel");
