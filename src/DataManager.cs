@@ -300,8 +300,8 @@ public class DataManager : MonoBehaviour
 		TotalHunt++;;
 		if(TotalHunt >= 8)
 		{
-			StopCoroutine(GameOver());
-			StartCoroutine(GameOver());
+			StopCoroutine("GameOver");
+			StartCoroutine("GameOver");
 		}
 	}
 

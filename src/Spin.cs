@@ -41,7 +41,7 @@ public class Spin : MonoBehaviour
 		float startAngle = transform.eulerAngles.z;
 		while (timer < time){
 			float   endAngle        = animationCurve.Evaluate(timer/ time) * angle;
-			thisAdioSource.pitch    = animationCurve.Evaluate(time / timer);
+			thisAdioSource.pitch    = animationCurve.Evaluate(timer / time);
 			
 			transform.eulerAngles   = new Vector3(0, 0, endAngle + startAngle);
 			timer += Time.deltaTime;
