@@ -341,7 +341,7 @@ public class CharacterSelectionController : MonoBehaviour {
                 // any other value does nothing.
                 if (WebManager.Instance.CurrentGameData.Islive == 0)
                 {
-                    InAppManager.Instance.PurchaseItem("com.example.prisontps.gun2", true);
+                    InAppManager.Instance.PurchaseItem(InAppManager.GUN_2, true);
                     DataManager.Instance.isPurchaseFromGamePlay = false;
                 }
                 else if (WebManager.Instance.CurrentGameData.Islive == 1)
@@ -355,7 +355,7 @@ public class CharacterSelectionController : MonoBehaviour {
                     else if (DialogManager.Instance.IsReviewPlaced == 1 && DialogManager.Instance.ReviewProcessCanceled == 1)
                     {
                         DataManager.Instance.isPurchaseFromGamePlay = false;
-                        InAppManager.Instance.PurchaseItem("com.example.prisontps.gun2", true);
+                        InAppManager.Instance.PurchaseItem(InAppManager.GUN_2, true);
                     }
                     else
                     {
@@ -380,7 +380,7 @@ public class CharacterSelectionController : MonoBehaviour {
         else {
 
             DataManager.Instance.isPurchaseFromGamePlay = false;
-            InAppManager.Instance.PurchaseItem("com.example.prisontps.gun3", true);
+            InAppManager.Instance.PurchaseItem(InAppManager.GUN_3, true);
 
         }
     }
@@ -395,7 +395,7 @@ public class CharacterSelectionController : MonoBehaviour {
         }
         else {
             DataManager.Instance.isPurchaseFromGamePlay = false;
-            InAppManager.Instance.PurchaseItem("com.example.prisontps.gun4", true);
+            InAppManager.Instance.PurchaseItem(InAppManager.GUN_4, true);
 
         }
     }
@@ -462,7 +462,7 @@ public class CharacterSelectionController : MonoBehaviour {
         {
 
             DataManager.Instance.isPurchaseFromGamePlay = false;
-            InAppManager.Instance.PurchaseItem("com.example.prisontps.gun7", true);
+            InAppManager.Instance.PurchaseItem(InAppManager.GUN_7, true);
 
         }
     }
