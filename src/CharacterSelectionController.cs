@@ -98,7 +98,6 @@ public class CharacterSelectionController : MonoBehaviour {
         InAppManager.Instance.menuInApp = this.gameObject.GetComponent<CharacterSelectionController>();
         
 		currentCharacterNumber = 0;
-        int count = 0;
 
         // The saved selection is shown on the gun and kept, so SetAllItemData marks the same entry
         // as selected.
@@ -682,16 +681,16 @@ public class CharacterSelectionController : MonoBehaviour {
 
                                 if (!element.isItemSelected)
                                 {
-                                    element.textItemInfo.text = "Select to play".ToString();
+                                    element.textItemInfo.text = "Select to play";
                                 }
                                 else
                                 {
-                                    element.textItemInfo.text = "Selected".ToString();
+                                    element.textItemInfo.text = "Selected";
                                 }
 					        }
 					        else
 					        {
-                               element.textItemInfo.text = "Purchase to unlock".ToString();
+                               element.textItemInfo.text = "Purchase to unlock";
 					        }
 
 				        }

@@ -110,8 +110,7 @@ public class CrossPromotionManager : MonoBehaviour
 				crossPromotionInfo = serializer.Deserialize(reader) as CrossPromotionInfo;
 			}
 			// for debugging porpose
-			string print = crossPromotionInfo.ID + " " + crossPromotionInfo.AdName + "   " + crossPromotionInfo.ProtraitImagePath + "  " + crossPromotionInfo.SmallImagePath + "   " + crossPromotionInfo.URL;
-			Debug.Log(print);
+			Debug.Log(crossPromotionInfo.ID + " " + crossPromotionInfo.AdName + "   " + crossPromotionInfo.ProtraitImagePath + "  " + crossPromotionInfo.SmallImagePath + "   " + crossPromotionInfo.URL);
 		}
 		
 

@@ -246,18 +246,9 @@ public class DataManager : MonoBehaviour
 
 	public bool GetCharacter(string val)
 	{
-		int boolValue;
 		// Any nonzero stored value counts as unlocked, and a key never saved reads 0, so it stays
 		// locked.
-		if(PlayerPrefs.GetInt(val) == 0)
-		{
-			boolValue = 0;
-		}
-		else
-		{
-			boolValue = 1;
-		}
-		return (boolValue == 1) ? true : false ;
+		return PlayerPrefs.GetInt(val) != 0;
 	}
 
 	public void SetCharacter(string val)
@@ -267,16 +258,7 @@ public class DataManager : MonoBehaviour
 
 	public bool GetLevel(string val)
 	{
-		int boolValue;
-		if(PlayerPrefs.GetInt(val) == 0)
-		{
-			boolValue = 0;
-		}
-		else
-		{
-			boolValue = 1;
-		}
-		return (boolValue == 1) ? true : false ;
+		return PlayerPrefs.GetInt(val) != 0;
 	}
 	
 	public void SetLevel(string val)
@@ -297,7 +279,7 @@ public class DataManager : MonoBehaviour
 	/// </summary>
 	public void CheckForGameOver()
 	{
-		TotalHunt++;;
+		TotalHunt++;
 		if(TotalHunt >= 8)
 		{
 			StopCoroutine("GameOver");

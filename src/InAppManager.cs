@@ -379,9 +379,7 @@ public class InAppManager : MonoBehaviour,IStoreListener
 	/// </summary>
 	private void GetGameController()
 	{
-		GameObject gameplayControllerObj = null;
-		gameplayControllerObj = GameObject.FindGameObjectWithTag("gameplaycontroller");
-		gameplayInApp = gameplayControllerObj.GetComponent<GamePlayController>();
+		gameplayInApp = GameObject.FindGameObjectWithTag("gameplaycontroller").GetComponent<GamePlayController>();
 	}
 
 	#endregion

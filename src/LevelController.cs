@@ -77,7 +77,7 @@ public class LevelController : MonoBehaviour {
 
 
     public void OnBackBottonClick() {
-        GameManager.Instance.ChangeState(backButtonState); ;
+        GameManager.Instance.ChangeState(backButtonState);
 
     }
 

@@ -19,8 +19,7 @@ public class PrizeNumber : MonoBehaviour {
 	public void GetPrizeNumber()
 	{
 		SpinWheelController.Instance.CheckForPrize (prize);
-		int value = (int)prize;
-		Debug.Log("" + value);
+		Debug.Log((int)prize);
 
 	}
 

@@ -32,8 +32,8 @@ public class Spin : MonoBehaviour
 	/// </summary>
 	public IEnumerator DoSpin(float time,float angle){
 		thisAdioSource.volume = DataManager.Instance.GameSoundValue;
-		thisAdioSource.PlayScheduled (AudioSettings.dspTime - (double)2.0);
-		labelSpinWheelPrize.text = String.Empty.ToString();
+		thisAdioSource.PlayScheduled (AudioSettings.dspTime - 2.0);
+		labelSpinWheelPrize.text = String.Empty;
 		// Colliders are enabled only while spinning, so prize triggers fire only during a spin.
 		IsEnableCircleCollider(true);
 		spinning       = true;

@@ -100,14 +100,14 @@ namespace Opsive.ThirdPersonController.Demos.Adventure
 			if (isPermentLock)
 			{
 				Debug.Log ("Door is Perment lock");
-				doorinfoText.text = DoorInfo.ToString ();
+				doorinfoText.text = DoorInfo;
 				DoorInfoTween.enabled = true;
 				return;
 			}
 
       if (!isKeyAvailable && !isNOKeyNeed)
       {
-        doorinfoText.text = DoorInfo.ToString();
+        doorinfoText.text = DoorInfo;
 				DoorInfoTween.enabled = true;
       }
 
