@@ -68,9 +68,9 @@ public class AdsManager : MonoBehaviour
 		interstitial.OnAdLoaded += (sender, args) => {
 			HandleFullScreenOnAdLoaded(sender,args);
 		};
-		AdRequest requestone = new AdRequest.Builder().Build();
+		AdRequest request = new AdRequest.Builder().Build();
 		// Load the interstitial with the request.
-		this.interstitial.LoadAd(requestone);
+		this.interstitial.LoadAd(request);
 	}
 
 	public void RequestNativeAds()

@@ -20,7 +20,7 @@ public class CharacterSelectionController : MonoBehaviour {
      private int currentCharacterNumber = 1;
     private int PreviousCharacterNumber;
     public bool isProgressBar;
-         private int CurrentItemData;
+         private int currentItemIndex;
 
     public GameObject panelSliderScreen;
     public GameObject panelOneScreen;
@@ -103,7 +103,7 @@ public class CharacterSelectionController : MonoBehaviour {
         // as selected.
         currentCharacterNumber = DataManager.Instance.SelectedItem;
         ShowGunOnPlayerHands.OnGunButtonClick(currentCharacterNumber);
-            CurrentItemData = 0;
+            currentItemIndex = 0;
         DataManager.Instance.charaterSelection = this.gameObject;
 
         SetAllItemData();
@@ -273,20 +273,19 @@ public class CharacterSelectionController : MonoBehaviour {
     /// selectable whatever was saved.
     /// </summary>
     public void SetItemData() {
-        CurrentItemData = 0;
+        currentItemIndex = 0;
         foreach (GUICharacter element in guiCharacterList) {
             if (!element.isFree) {
-                Debug.Log("DataManager.Instance.GetCharacter"+DataManager.Instance.GetCharacter("Character" + CurrentItemData));
-                element.isunlock = DataManager.Instance.GetCharacter("Character" + CurrentItemData);
+                Debug.Log("DataManager.Instance.GetCharacter"+DataManager.Instance.GetCharacter("Character" + currentItemIndex));
+                element.isunlock = DataManager.Instance.GetCharacter("Character" + currentItemIndex);
             }
             
            
-            CurrentItemData++;
+            currentItemIndex++;
               
         }
-        // The counter doubles as the item index and is reset so the next pass starts at
-        // Character0.
-        CurrentItemData = 0;
+        // The index is reset so the next pass starts at Character0.
+        currentItemIndex = 0;
         
     }
 
@@ -556,27 +555,26 @@ public class CharacterSelectionController : MonoBehaviour {
 
 		SelectScreen ();
 
-        // CurrentItemData is used as the index here and must start at 0; Init sets it to 0, and
-        // the end of this method resets it.
+        // currentItemIndex must start at 0 here; Init sets it to 0, and the end of this method resets it.
         foreach (GUICharacter element in guiCharacterList) {
             if (!element.isFree) {
 			
-               Debug.Log("DataManager.Instance.GetCharacter" + DataManager.Instance.GetCharacter("Character" + CurrentItemData));
-                element.isunlock = DataManager.Instance.GetCharacter("Character" + CurrentItemData);
+               Debug.Log("DataManager.Instance.GetCharacter" + DataManager.Instance.GetCharacter("Character" + currentItemIndex));
+                element.isunlock = DataManager.Instance.GetCharacter("Character" + currentItemIndex);
 
 				// On slider and one-screen layouts, locked mystery items are masked here; the
 				// button screen handles this only for the selected item.
 				if (element.isMystricDisableItem && screenName != ScreenName.BUTTON_SCREEN)
 				{
-					SetMystryItemForCharacter (CurrentItemData);
+					SetMystryItemForCharacter (currentItemIndex);
 				}
             }
 
 			    /// For Character Menu 
 
-                if (CurrentItemData == DataManager.Instance.SelectedItem) {
+                if (currentItemIndex == DataManager.Instance.SelectedItem) {
                     element.isItemSelected = true;
-                    currentCharacterNumber = CurrentItemData;
+                    currentCharacterNumber = currentItemIndex;
 
 
 					if(screenName == ScreenName.BUTTON_SCREEN)
@@ -698,15 +696,15 @@ public class CharacterSelectionController : MonoBehaviour {
 
 			// Runs for every item, after the selection pass, so mystery state can override the
 			// visibility set above.
-			SetDirectMystryCharacter (CurrentItemData);
+			SetDirectMystryCharacter (currentItemIndex);
       
 
-            CurrentItemData++;
+            currentItemIndex++;
 
         }
           
         // The counter is reset so the next pass starts at index 0.
-        CurrentItemData = 0;
+        currentItemIndex = 0;
 
     }
 
@@ -720,9 +718,9 @@ public class CharacterSelectionController : MonoBehaviour {
         SelectCharacter(currentNumber);
     }
 
-    private void SelectCharacter(int itemNUm)
+    private void SelectCharacter(int itemNumber)
     {
-        currentCharacterNumber = itemNUm;
+        currentCharacterNumber = itemNumber;
 
 
         if (guiCharacterList[currentCharacterNumber].isFree || guiCharacterList[currentCharacterNumber].isunlock)

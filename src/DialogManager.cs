@@ -71,13 +71,13 @@ public class DialogManager : MonoBehaviour
 			}
             else if (button.Equals("No"))
 			{
-                NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, "Please send us your suggestion. ", string.Empty, new[] { "Send" }, true, (prompt, btnClose) =>
+                NativeDialogs.Instance.ShowPromptMessageBox(string.Empty, "Please send us your suggestion. ", string.Empty, new[] { "Send" }, true, (prompt, sendButton) =>
 				{
-                    if (btnClose.Equals("Send"))
+                    if (sendButton.Equals("Send"))
                     {
-                        NativeDialogs.Instance.ShowMessageBox(string.Empty, "Thanks", new[] { "Close" }, true, (buttondd) =>
+                        NativeDialogs.Instance.ShowMessageBox(string.Empty, "Thanks", new[] { "Close" }, true, (closeButton) =>
 						{
-                            if (buttondd.Equals("Close"))
+                            if (closeButton.Equals("Close"))
 							{
                                 this.IsReviewPlaced = 1;
                                 this.ReviewProcessCanceled = 1;
@@ -118,7 +118,7 @@ public class DialogManager : MonoBehaviour
             else if (button.Equals("NO"))
 			{
 
-                NativeDialogs.Instance.ShowMessageBox(string.Empty, "Thanks", new[] { "Close" }, true, (buttondd) =>
+                NativeDialogs.Instance.ShowMessageBox(string.Empty, "Thanks", new[] { "Close" }, true, (closeButton) =>
 				{
                     this.IsReviewPlaced = 1;
                     this.ReviewProcessCanceled = 1;

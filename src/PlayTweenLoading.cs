@@ -9,7 +9,7 @@ public class PlayTweenLoading : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		this.StarLoading ();
+		this.StartLoading ();
 	}
 	
 	// Update is called once per frame
@@ -18,7 +18,7 @@ public class PlayTweenLoading : MonoBehaviour
 	
 	}
 
-	private void StarLoading()
+	private void StartLoading()
 	{
 		StartCoroutine (Loading ());
 	}

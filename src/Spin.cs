@@ -24,15 +24,15 @@ public class Spin : MonoBehaviour
 
 	Rigidbody mRb;
 	Transform mTrans;
-	AudioSource thisAdioSource;
+	AudioSource audioSource;
 	
 	/// <summary>
 	/// Turns to startAngle + curve(timer/time) * angle. With a curve ending at 1 and angle 2500,
 	/// the wheel turns about 6.9 times.
 	/// </summary>
 	public IEnumerator DoSpin(float time,float angle){
-		thisAdioSource.volume = DataManager.Instance.GameSoundValue;
-		thisAdioSource.PlayScheduled (AudioSettings.dspTime - 2.0);
+		audioSource.volume = DataManager.Instance.GameSoundValue;
+		audioSource.PlayScheduled (AudioSettings.dspTime - 2.0);
 		labelSpinWheelPrize.text = String.Empty;
 		// Colliders are enabled only while spinning, so prize triggers fire only during a spin.
 		IsEnableCircleCollider(true);
@@ -41,13 +41,13 @@ public class Spin : MonoBehaviour
 		float startAngle = transform.eulerAngles.z;
 		while (timer < time){
 			float   endAngle        = animationCurve.Evaluate(timer/ time) * angle;
-			thisAdioSource.pitch    = animationCurve.Evaluate(timer / time);
+			audioSource.pitch       = animationCurve.Evaluate(timer / time);
 			
 			transform.eulerAngles   = new Vector3(0, 0, endAngle + startAngle);
 			timer += Time.deltaTime;
 			yield return 0;
 		}
-		thisAdioSource.Stop();
+		audioSource.Stop();
 		// Colliders are off and spinning is cleared before EarnPrize runs.
 		IsEnableCircleCollider(false);
 		spinning                = false;
@@ -63,7 +63,7 @@ public class Spin : MonoBehaviour
 		spinning     = false;
 		mTrans       = transform;
 		mRb          = GetComponent<Rigidbody>();
-		thisAdioSource        = gameObject.GetComponent<AudioSource>();
+		audioSource  = gameObject.GetComponent<AudioSource>();
 	}
 
 	public void OnSpin_Button_Click ()
