@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Game;
 
-/// <summary>One test a job of shared/PLAN.md, from the game's start through the example's scenes and commands.</summary>
+/// <summary>One test for each thing the game does, from the game's start through the example's scenes and commands.</summary>
 [Collection("game")]
 public class JobTests
 {
